@@ -251,6 +251,7 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
 		howManyCashForNoRespawn = 0;
 		GameplayDirector.Instance.theCar.transform.position = respawnPoints[currentCheckpoint];
 		GameplayDirector.Instance.theCar.transform.eulerAngles = respawnRotations[currentCheckpoint];
+		GameplayDirector.Instance.theCar.SendMessage("RespawnMessage");
 	}
 
 	public void TapOnShareResult() {

@@ -1,0 +1,21 @@
+// Stand-in for Unity Analytics (the analytics service cannot be had here): each custom event is
+// written to the log.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.Analytics
+{
+    public enum AnalyticsResult
+    {
+        Ok
+    }
+
+    public static class Analytics
+    {
+        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+        {
+            Debug.Log("Analytics: " + customEventName + " " + string.Join(", ", eventData.Select(p => p.Key + "=" + p.Value)));
+            return AnalyticsResult.Ok;
+        }
+    }
+}
