@@ -155,7 +155,7 @@ public class GarageTests
         Assert.Contains("banner hidden", output);
         Assert.DoesNotContain("video", output);
         Assert.NotNull(GameplayDirector.Instance);
-        Assert.False(Engine.AllObjects.Any(o => o.name == "NewGarageDirector"));
+        Assert.DoesNotContain(Engine.AllObjects, o => o.name == "NewGarageDirector");
         Assert.Equal(200, Cash);
     }
 
@@ -264,6 +264,15 @@ public class GarageTests
         UnityPurchasing.approvesPurchases = true;
         Assert.Contains("RemoveAdsForRealCash", Run("tap BuyConsumable 0"));
         Assert.True(NewPersistentPlayerData.Instance.GetNoAds());
+    }
+
+    [Fact]
+    public void StartingTheProgramStartsTheTutelaSdk()
+    {
+        bool initialized = false;
+        Tutela.TutelaSDK.Initialized += (sender, e) => initialized = true;
+        Restart();
+        Assert.True(initialized);
     }
 
     [Fact]

@@ -101,6 +101,21 @@ public class TrialTests
     }
 
     [Fact]
+    public void FinishShowsAVideoAtThePauseUnlessAdsWereRemoved()
+    {
+        StartTrial(0);
+        Random.InitState(SeedWhere(100, draw => draw < 45));
+        RaceAndFinish(10);
+        Assert.Contains("non-skippable video played", LastOutput);
+        Assert.Equal(200 + 1350 + 150, Cash);
+
+        Run("tap RemoveAdsForFree", "load trialRacingGameplay1");
+        Random.InitState(SeedWhere(100, draw => draw < 45));
+        RaceAndFinish(10);
+        Assert.DoesNotContain("video", LastOutput);
+    }
+
+    [Fact]
     public void LastMissionUnlocksNothing()
     {
         Run("load trialRacingGameplay5");
