@@ -96,10 +96,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         Return,
-        Escape,
-        Space,
         LeftShift,
         RightShift
     }
