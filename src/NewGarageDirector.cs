@@ -889,6 +889,10 @@ public class NewGarageDirector : MonoBehaviour {
 					PlayerPrefs.Save ();
 
 					hintsContainer.SetActive (false);
+					hintsContainer2.SetActive (PlayerPrefs.GetInt ("GarageHints2Done") == 0);
+					hintImage7.SetActive(true);
+					hintImage8.SetActive(false);
+					hintImage9.SetActive(false);
 				}
 			}
 			// The hint step is recorded before the purchase result is known, so the tutorial moves
@@ -933,6 +937,10 @@ public class NewGarageDirector : MonoBehaviour {
 					PlayerPrefs.Save ();
 
 					hintsContainer.SetActive (false);
+					hintsContainer2.SetActive (PlayerPrefs.GetInt ("GarageHints2Done") == 0);
+					hintImage7.SetActive(true);
+					hintImage8.SetActive(false);
+					hintImage9.SetActive(false);
 				}
 			}
 			if (NewPersistentPlayerData.Instance.BuyCarAccelUpgrade (currentPickedCar)) {
@@ -969,6 +977,10 @@ public class NewGarageDirector : MonoBehaviour {
 					PlayerPrefs.Save ();
 
 					hintsContainer.SetActive (false);
+					hintsContainer2.SetActive (PlayerPrefs.GetInt ("GarageHints2Done") == 0);
+					hintImage7.SetActive(true);
+					hintImage8.SetActive(false);
+					hintImage9.SetActive(false);
 				}
 			}
 			if (NewPersistentPlayerData.Instance.BuyCarBreakUpgrade (currentPickedCar)) {
@@ -1006,9 +1018,8 @@ public class NewGarageDirector : MonoBehaviour {
 
 					hintsContainer.SetActive (false);
 
-					// Only the traction case can start the second hint chain, because traction is
-					// the last flag in the order checked. The image shown follows the saved
-					// progress, and progress 3 or more shows none.
+					// Whichever stat case closes the first chain starts the second one. The image
+					// shown follows the saved progress, and progress 3 or more shows none.
 					if (PlayerPrefs.GetInt ("GarageHints2Done") == 0) {
 						hintsContainer2.SetActive (true);
 						hintImage7.SetActive(false);

@@ -49,7 +49,7 @@ public class VehicleButtonInput : MonoBehaviour, IEventSystemHandler {
 
 		getSteerInput(DriveControllerScript.instance.RightSteer, DriveControllerScript.instance.LeftSteer);
         // Holding both directions cancels steering.
-        float steerInput = DriveControllerScript.instance.RightSteer ? inputRightSteer : inputLeftSteer;
+        float steerInput = inputRightSteer + inputLeftSteer;
         if (DriveControllerScript.instance.RightSteer && DriveControllerScript.instance.LeftSteer)
             steerInput = 0;
 

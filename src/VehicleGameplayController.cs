@@ -15,7 +15,7 @@ public class VehicleGameplayController : MonoBehaviour {
 		if(DontDestroySingleton.Instance != null) {
 			color = DontDestroySingleton.Instance.spawnCarColor;
 		} else {
-			color = new Color(255f, 255f, 255f, 1);
+			color = new Color(1f, 1f, 1f, 1);
 		}
 
 		Material[] materials = meshRenderer.materials;

@@ -19,6 +19,9 @@ public class CarTests
         Assert.Equal(0, Vehicle.steerInput);
         Run("set DriveControllerScript.RightSteer false", "frames 5");
         Assert.Equal(-0.66f, Vehicle.steerInput, 3);
+        Run("set DriveControllerScript.LeftSteer false", "set DriveControllerScript.RightSteer true", "frames 20",
+            "set DriveControllerScript.RightSteer false", "frames 1");
+        Assert.Equal(0.934f, Vehicle.steerInput, 3);
         Run("set VehicleController.speed 7", "key Return", "frames 2");
         Assert.Equal(0, Vehicle.speed);
     }
