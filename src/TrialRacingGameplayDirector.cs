@@ -52,8 +52,8 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
     // Drop few seconds button 
     public GameObject dropFewSecondsButton;
     public Text dropFewSecondsButtonText;
-    // Ololo stuff temp
-    int ololoTemp1;
+    // Cash paid on finish
+    int cashPaidOnFinish;
 
     /// <summary>
     /// Set in Awake, so the last director to wake owns it.
@@ -144,9 +144,9 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
 
         // The offered cut is a tenth of the race time, in whole seconds, and at least 1. For
         // 83,450 ms it is 8 seconds; any time under 10,000 ms gives 1.
-        int ololoTIME = (int)(raceTimer / 10000f);
-        if (ololoTIME == 0) ololoTIME = 1;
-        dropFewSecondsButtonText.text = "Скинуть\n" + ololoTIME + " секунд!";
+        int droppedSeconds = (int)(raceTimer / 10000f);
+        if (droppedSeconds == 0) droppedSeconds = 1;
+        dropFewSecondsButtonText.text = "Скинуть\n" + droppedSeconds + " секунд!";
 
         int thisRaceWin = 0;
         int bestResult = UnityEngine.PlayerPrefs.GetInt("trialRacingBestResult" + thisMissionNum);
@@ -188,8 +188,8 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
 		DriveControllerScript.instance.Throttle = false;
 
         // Kept so that the ad reward later pays only the difference.
-        ololoTemp1 = howManyCashForMissionComplete + thisRaceWin + howManyCashForNoRespawn;
-        NewPersistentPlayerData.Instance.RewardPlayerWithCash(ololoTemp1);
+        cashPaidOnFinish = howManyCashForMissionComplete + thisRaceWin + howManyCashForNoRespawn;
+        NewPersistentPlayerData.Instance.RewardPlayerWithCash(cashPaidOnFinish);
 
         AnalyticsDirector.Instance.DoneTrialRacing(thisMissionNum);
     }
@@ -206,10 +206,10 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
     public void DropFewSecondsTriggered() {
         dropFewSecondsButton.SetActive(false);
 
-        int ololoTIME = (int)(raceTimer / 10000f);
-        if (ololoTIME == 0) ololoTIME = 1;
+        int droppedSeconds = (int)(raceTimer / 10000f);
+        if (droppedSeconds == 0) droppedSeconds = 1;
         // Example: 83,450 ms minus 8,000 gives 75,450 ms.
-        raceTimer -= ololoTIME * 1000;
+        raceTimer -= droppedSeconds * 1000;
 
         raceTimerString = ConvertMillisecondsToNiceString(raceTimer);
 
@@ -240,7 +240,7 @@ public class TrialRacingGameplayDirector : MonoBehaviour {
 
         // Pays the new total minus what FinishMission already paid. This is zero when the
         // best-time bonus was earned both times.
-        NewPersistentPlayerData.Instance.RewardPlayerWithCash(howManyCashForMissionComplete + thisRaceWin + howManyCashForNoRespawn - ololoTemp1);
+        NewPersistentPlayerData.Instance.RewardPlayerWithCash(howManyCashForMissionComplete + thisRaceWin + howManyCashForNoRespawn - cashPaidOnFinish);
     }
 
     /// <summary>
