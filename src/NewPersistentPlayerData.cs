@@ -179,8 +179,8 @@ public class NewPersistentPlayerData : MonoBehaviour
 		// PlayerPrefs.GetInt returns 0 for a key that was never written, so 0 here means a fresh
 		// install. The flag is set in the same save as the bonus cash, so the 200 starting cash is
 		// granted only once per install.
-		bool isGotFirstHandCash = PlayerPrefs.GetInt("gotFirstHandCash") == 0;
-		if(isGotFirstHandCash)
+		bool needsFirstHandCash = PlayerPrefs.GetInt("gotFirstHandCash") == 0;
+		if(needsFirstHandCash)
 		{
 			PlayerPrefs.SetInt("gotFirstHandCash", 1);
 			playerCash += FIRST_HAND_CASH;
