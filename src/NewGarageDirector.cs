@@ -250,7 +250,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				// Random.Range(0, 100) yields 0..99, so "< 45" shows a video on about 45% of
 				// mission starts, and only for players who still have ads.
-				if (UnityEngine.Random.Range (0, 100) < 45) {
+				if (UnityEngine.Random.Range (0, 100) < NewPersistentPlayerData.ADS_PROCK_CHANSE_PERCENTAGE) {
 					AdToAppDemoGUI.Instance.ShowVideo ();
 				}
 			}
@@ -291,7 +291,7 @@ public class NewGarageDirector : MonoBehaviour {
 	public void TapOnRadarRacingMission(int missionIndex) {
 		if (NewPersistentPlayerData.Instance.GetIsRadarRacingMissionOpened (missionIndex)) {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				if (UnityEngine.Random.Range (0, 100) < 45) {
+				if (UnityEngine.Random.Range (0, 100) < NewPersistentPlayerData.ADS_PROCK_CHANSE_PERCENTAGE) {
 					AdToAppDemoGUI.Instance.ShowVideo ();
 				}
 			}
@@ -328,7 +328,7 @@ public class NewGarageDirector : MonoBehaviour {
 		case 0:
 			//free ride
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				if (UnityEngine.Random.Range (0, 100) < 45) {
+				if (UnityEngine.Random.Range (0, 100) < NewPersistentPlayerData.ADS_PROCK_CHANSE_PERCENTAGE) {
 					AdToAppDemoGUI.Instance.ShowVideo ();
 				}
 			}
@@ -340,7 +340,7 @@ public class NewGarageDirector : MonoBehaviour {
 			//promzona
 			if (NewPersistentPlayerData.Instance.GetIsFreeRidePromzonaMissionOpened ()) {
 				if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-					if (UnityEngine.Random.Range (0, 100) < 45) {
+					if (UnityEngine.Random.Range (0, 100) < NewPersistentPlayerData.ADS_PROCK_CHANSE_PERCENTAGE) {
 						AdToAppDemoGUI.Instance.ShowVideo ();
 					}
 				}
@@ -350,9 +350,8 @@ public class NewGarageDirector : MonoBehaviour {
 			} else {
 				freeRideMissionPickMissionsContainer.SetActive (false);
 				freeRideMissionUnlockConfirmContainer.SetActive (true);
-				// The promzona price is a fixed string here. The actual charge is made by
-				// BuyFreeRidePromzonaMission, which takes no amount from this screen.
-				freeRideMissionUnlockPriceText.text = "5000";
+				// The promzona price shown is the one BuyFreeRidePromzonaMission charges on confirm.
+				freeRideMissionUnlockPriceText.text = NewPersistentPlayerData.FREE_RIDE_PROMZONA_OPEN_PRICE.ToString ();
 			}
 			break;
 		}
@@ -405,7 +404,7 @@ public class NewGarageDirector : MonoBehaviour {
 	public void TapOnTrialRacingMission(int missionIndex) {
 		if (NewPersistentPlayerData.Instance.GetIsTrialRacingMissionOpened (missionIndex)) {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				if (UnityEngine.Random.Range (0, 100) < 45) {
+				if (UnityEngine.Random.Range (0, 100) < NewPersistentPlayerData.ADS_PROCK_CHANSE_PERCENTAGE) {
 					AdToAppDemoGUI.Instance.ShowVideo ();
 				}
 			}
@@ -460,9 +459,8 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			// The price shown is a literal on this screen. The charge itself happens in
-			// BuyGlassColor on confirm, so the two amounts are kept separately.
-			carStatsUpgradePriceText.text = 300.ToString ();
+			// The price shown is the one BuyGlassColor charges on confirm.
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.GLASS_COLOR_PRICE.ToString ();
 		}
 	}
 
@@ -480,7 +478,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 450.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.WHEELS_COLOR_PRICE.ToString ();
 		}
 	}
 
@@ -498,7 +496,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 1200.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.BODY_COLOR_PRICE.ToString ();
 		}
 	}
 
@@ -516,7 +514,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 250.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.BACK_HEADLAMPS_COLOR_PRICE.ToString ();
 		}
 	}
 
@@ -534,7 +532,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 300.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.FRONT_HEADLAMPS_COLOR_PRICE.ToString ();
 		}
 	}
 
@@ -552,7 +550,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 1800.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.FRONT_DAMP_PRICE.ToString ();
 		}
 	}
 
@@ -570,7 +568,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 1800.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.BACK_DAMP_PRICE.ToString ();
 		}
 	}
 				
@@ -670,7 +668,7 @@ public class NewGarageDirector : MonoBehaviour {
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
 				removeAdsButton.SetActive (false);;
 			}
-			carStatsUpgradePriceText.text = 1500.ToString ();
+			carStatsUpgradePriceText.text = NewPersistentPlayerData.WHEEL_PRICE.ToString ();
 		}
 	}
 
