@@ -900,10 +900,9 @@ public class NewGarageDirector : MonoBehaviour {
 				// Bar width is the original width scaled by the stat out of 100 and truncated to a
 				// whole number. For example, width 300 at stat 45 gives 135. Height is kept
 				// unchanged.
-				float t = (float)NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) / (float)100;
-				float w = ((float)carStatsIndicatorOriginalSize.x * t);
-				int xxx = (int)w;
-				carStatSpeedIndicatorRect.rectTransform.sizeDelta = new Vector2 (xxx, carStatSpeedIndicatorRect.rectTransform.rect.height);
+				float t = NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) / 100f;
+				int w = (int)(carStatsIndicatorOriginalSize.x * t);
+				carStatSpeedIndicatorRect.rectTransform.sizeDelta = new Vector2 (w, carStatSpeedIndicatorRect.rectTransform.rect.height);
 				// A stat of 100 is the cap. The plus button is hidden so no further upgrade can be
 				// started; the tap handlers also refuse at 100.
 				if (NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) == 100) {
@@ -943,8 +942,8 @@ public class NewGarageDirector : MonoBehaviour {
 			}
 			if (NewPersistentPlayerData.Instance.BuyCarAccelUpgrade (currentPickedCar)) {
 				RefreshCash ();
-				float t = (float)NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) / (float)100;
-				int w = (int)((float)carStatsIndicatorOriginalSize.x * t);
+				float t = NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) / 100f;
+				int w = (int)(carStatsIndicatorOriginalSize.x * t);
 				carStatAccelIndicatorRect.rectTransform.sizeDelta = new Vector2 (w, carStatAccelIndicatorRect.rectTransform.rect.height);
 				if (NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) == 100) {
 					carUpgradeAccelPlusButton.SetActive (false);
@@ -983,8 +982,8 @@ public class NewGarageDirector : MonoBehaviour {
 			}
 			if (NewPersistentPlayerData.Instance.BuyCarBreakUpgrade (currentPickedCar)) {
 				RefreshCash ();
-				float t = (float)NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) / (float)100;
-				int w = (int)((float)carStatsIndicatorOriginalSize.x * t);
+				float t = NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) / 100f;
+				int w = (int)(carStatsIndicatorOriginalSize.x * t);
 				carStatBreakIndicatorRect.rectTransform.sizeDelta = new Vector2 (w, carStatBreakIndicatorRect.rectTransform.rect.height);
 				if (NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) == 100) {
 					carUpgradeBreakPlusButton.SetActive (false);
@@ -1039,8 +1038,8 @@ public class NewGarageDirector : MonoBehaviour {
 			}
 			if (NewPersistentPlayerData.Instance.BuyCarTractionUpgrade (currentPickedCar)) {
 				RefreshCash ();
-				float t = (float)NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) / (float)100;
-				int w = (int)((float)carStatsIndicatorOriginalSize.x * t);
+				float t = NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) / 100f;
+				int w = (int)(carStatsIndicatorOriginalSize.x * t);
 				carStatTractionIndicatorRect.rectTransform.sizeDelta = new Vector2 (w, carStatTractionIndicatorRect.rectTransform.rect.height);
 				if (NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) == 100) {
 					carUpgradeTractionPlusButton.SetActive (false);
@@ -1225,31 +1224,31 @@ public class NewGarageDirector : MonoBehaviour {
 		carStatsIndicatorOriginalSize = new Vector2 (carStatSpeedIndicatorRect.rectTransform.rect.width, carStatSpeedIndicatorRect.rectTransform.rect.height);
 
 		//speed
-		int xxx = (int)((float)carStatsIndicatorOriginalSize.x * ((float)NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) / (float)100f));
+		int width = (int)(carStatsIndicatorOriginalSize.x * (NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) / 100f));
 		// Same scaling as after an upgrade: original width × stat / 100, truncated. For example, a
 		// width of 200 at stat 100 stays 200.
-		carStatSpeedIndicatorRect.rectTransform.sizeDelta = new Vector2 (xxx, carStatSpeedIndicatorRect.rectTransform.rect.height);
+		carStatSpeedIndicatorRect.rectTransform.sizeDelta = new Vector2 (width, carStatSpeedIndicatorRect.rectTransform.rect.height);
 		if (NewPersistentPlayerData.Instance.GetCarSpeed (currentPickedCar) == 100) {
 			carUpgradeSpeedPlusButton.SetActive (false);
 		}
 
 		//accel
-		xxx = (int)((float)carStatsIndicatorOriginalSize.x * ((float)NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) / (float)100f));
-		carStatAccelIndicatorRect.rectTransform.sizeDelta = new Vector2 (xxx, carStatAccelIndicatorRect.rectTransform.rect.height);
+		width = (int)(carStatsIndicatorOriginalSize.x * (NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) / 100f));
+		carStatAccelIndicatorRect.rectTransform.sizeDelta = new Vector2 (width, carStatAccelIndicatorRect.rectTransform.rect.height);
 		if (NewPersistentPlayerData.Instance.GetCarAccel (currentPickedCar) == 100) {
 			carUpgradeAccelPlusButton.SetActive (false);
 		}
 
 		//break
-		xxx = (int)((float)carStatsIndicatorOriginalSize.x * ((float)NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) / (float)100f));
-		carStatBreakIndicatorRect.rectTransform.sizeDelta = new Vector2 (xxx, carStatBreakIndicatorRect.rectTransform.rect.height);
+		width = (int)(carStatsIndicatorOriginalSize.x * (NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) / 100f));
+		carStatBreakIndicatorRect.rectTransform.sizeDelta = new Vector2 (width, carStatBreakIndicatorRect.rectTransform.rect.height);
 		if (NewPersistentPlayerData.Instance.GetCarBreak (currentPickedCar) == 100) {
 			carUpgradeBreakPlusButton.SetActive (false);
 		}
 
 		//traction
-		xxx = (int)((float)carStatsIndicatorOriginalSize.x * ((float)NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) / (float)100f));
-		carStatTractionIndicatorRect.rectTransform.sizeDelta = new Vector2 (xxx, carStatTractionIndicatorRect.rectTransform.rect.height);
+		width = (int)(carStatsIndicatorOriginalSize.x * (NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) / 100f));
+		carStatTractionIndicatorRect.rectTransform.sizeDelta = new Vector2 (width, carStatTractionIndicatorRect.rectTransform.rect.height);
 		if (NewPersistentPlayerData.Instance.GetCarTraction (currentPickedCar) == 100) {
 			carUpgradeTractionPlusButton.SetActive (false);
 		}
