@@ -457,7 +457,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseColorToConfirm = colorNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			// The price shown is the one BuyGlassColor charges on confirm.
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.GLASS_COLOR_PRICE.ToString ();
@@ -476,7 +476,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseColorToConfirm = colorNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.WHEELS_COLOR_PRICE.ToString ();
 		}
@@ -494,7 +494,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseColorToConfirm = colorNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.BODY_COLOR_PRICE.ToString ();
 		}
@@ -512,7 +512,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseColorToConfirm = colorNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.BACK_HEADLAMPS_COLOR_PRICE.ToString ();
 		}
@@ -530,7 +530,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseColorToConfirm = colorNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.FRONT_HEADLAMPS_COLOR_PRICE.ToString ();
 		}
@@ -548,7 +548,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseDampToConfirm = dampNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.FRONT_DAMP_PRICE.ToString ();
 		}
@@ -566,7 +566,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseDampToConfirm = dampNum;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.BACK_DAMP_PRICE.ToString ();
 		}
@@ -580,7 +580,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseToConfirm = 7;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.Instance.GetCarUpgradeSpeedCurrentPrice (currentPickedCar).ToString ();
 		}
@@ -600,7 +600,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseToConfirm = 8;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.Instance.GetCarUpgradeAccelCurrentPrice (currentPickedCar).ToString ();
 		}
@@ -619,7 +619,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseToConfirm = 9;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.Instance.GetCarUpgradeBreakCurrentPrice (currentPickedCar).ToString ();
 		}
@@ -638,7 +638,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseToConfirm = 10;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.Instance.GetCarUpgradeTractionCurrentPrice (currentPickedCar).ToString ();
 		}
@@ -666,7 +666,7 @@ public class NewGarageDirector : MonoBehaviour {
 			purchaseWheelsToConfirm = wheelsIndex;
 			carStatsUpgradeConfirmContainer.SetActive (true);
 			if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-				removeAdsButton.SetActive (false);;
+				removeAdsButton.SetActive (false);
 			}
 			carStatsUpgradePriceText.text = NewPersistentPlayerData.WHEEL_PRICE.ToString ();
 		}
@@ -1066,7 +1066,7 @@ public class NewGarageDirector : MonoBehaviour {
 	public void TapOnUnconfirmCarStatsUpgrade() {
 		carStatsUpgradeConfirmContainer.SetActive (false);
 		if (!NewPersistentPlayerData.Instance.GetNoAds ()) {
-			removeAdsButton.SetActive (true);;
+			removeAdsButton.SetActive (true);
 		}
 
 		// Cancelling the confirm panel brings back the first pending stat hint, since opening the
