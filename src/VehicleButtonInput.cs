@@ -61,7 +61,7 @@ public class VehicleButtonInput : MonoBehaviour, IEventSystemHandler {
 
         // Forward and reverse
         float forwardInput = 0;
-        float reverseInput2 = 0;
+        float brakeInput = 0;
         if (continuousForwardAndReverse) {
             float deadzone = 0.1f;
             float reverseDeadzone = 0.1f;
@@ -71,18 +71,18 @@ public class VehicleButtonInput : MonoBehaviour, IEventSystemHandler {
             // brakes instead.
             if (target.speed > deadzone) {
                 forwardInput = throttleInput;
-                reverseInput2 = reverseInput;
+                brakeInput = reverseInput;
             } else if (reverseInput > reverseDeadzone) {
                 forwardInput = -reverseInput;
-                reverseInput2 = 0;
+                brakeInput = 0;
             } else if (throttleInput > reverseDeadzone) {
                 if (target.speed < -deadzone) {
                     forwardInput = 0;
-                    reverseInput2 = throttleInput;
+                    brakeInput = throttleInput;
                 }
                 else {
                     forwardInput = throttleInput;
-                    reverseInput2 = 0;
+                    brakeInput = 0;
                 }
             }
 
@@ -92,17 +92,17 @@ public class VehicleButtonInput : MonoBehaviour, IEventSystemHandler {
             bool reverse = (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift));
             if (reverse == false) {
                 forwardInput = throttleInput;
-                reverseInput2 = reverseInput;
+                brakeInput = reverseInput;
             } else {
                 forwardInput = -reverseInput;
-                reverseInput2 = 0;
+                brakeInput = 0;
             }
         }
 
         // Write to target's inputs
         target.steerInput = steerInput;
 		target.throttleInput = forwardInput;
-		target.brakeInput = reverseInput2;
+		target.brakeInput = brakeInput;
 		target.handbrakeInput = handbrakeInput;
 
 		// Reset vehicle
