@@ -79,7 +79,6 @@ public class ViewRangeScript : MonoBehaviour {
         // and can come back.
         while (roads.transform.childCount > currentUpdatingObjectIndex) {
             var child = roads.transform.GetChild(currentUpdatingObjectIndex);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             // Only direct children are toggled here, whether or not they carry a renderer.
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= roadsRange);
             currentUpdatingObjectIndex++;
@@ -89,7 +88,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += roads.transform.childCount;
         while (sidewalks.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = sidewalks.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= sidewalksRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -98,7 +96,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += sidewalks.transform.childCount;
         while (buildings.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = buildings.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= buildingsRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -107,7 +104,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += buildings.transform.childCount;
         while (billboards.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = billboards.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= billboardsRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -116,7 +112,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += billboards.transform.childCount;
         while (bigProps.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = bigProps.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= bigPropsRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -125,7 +120,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += bigProps.transform.childCount;
         while (smallProps.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = smallProps.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= smallPropsRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -134,7 +128,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += smallProps.transform.childCount;
         while (papers.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = papers.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= papersRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -143,7 +136,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += papers.transform.childCount;
         while (cars.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = cars.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= carsRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
@@ -152,7 +144,6 @@ public class ViewRangeScript : MonoBehaviour {
         totalChildCount += cars.transform.childCount;
         while (fence.transform.childCount + totalChildCount > currentUpdatingObjectIndex) {
             var child = fence.transform.GetChild(currentUpdatingObjectIndex - totalChildCount);
-            MeshRenderer renderer = child.gameObject.GetComponent<MeshRenderer>();
             child.gameObject.SetActive(Vector3.Distance(theCar.transform.position, child.position) <= fenceRange);
             currentUpdatingObjectIndex++;
             if (++loopCount == maxObjectsPerUpdate) return;
